@@ -97,17 +97,17 @@ public class GameTests
         GameObject sine = Play.Spawn(level.PlatformCase2[1], "Sine", camera.x, camera.y + 2.5f);
         GameObject left = Play.Spawn(level.PlatformCase2[0], "Left", camera.x - 4.5f, camera.y - 3);
         GameObject right = Play.Spawn(level.PlatformCase2[0], "Right", camera.x + 4.5f, camera.y - 3);
-        GameObject sinking = Play.Spawn(level.PlatformCase2[2], "Sinking", camera.x + 2, camera.y - 1);
+        GameObject sinking = Play.Spawn(level.PlatformCase2[2], "Sinking", camera.x + 2, camera.y - 3);
         Play.Frames(60);
         Assert.InRange(Math.Abs(sine.transform.position.x - camera.x), 0.9f, 1.1f);
         Assert.True(left.transform.position.x > camera.x - 4.5f);
         Assert.True(right.transform.position.x < camera.x + 4.5f);
-        Assert.Equal(camera.y - 1, sinking.transform.position.y);
+        Assert.Equal(camera.y - 3, sinking.transform.position.y);
 
         Play.Touch(sinking, -1);
         Play.Park();
         Play.Frames(30);
-        Assert.True(sinking.transform.position.y < camera.y - 1.4f);
+        Assert.True(sinking.transform.position.y < camera.y - 3.4f);
     }
 
     [Fact]

@@ -43,7 +43,8 @@ namespace UnityEngine
 
         internal static void Step()
         {
-            List<(BoxCollider2D box, Rigidbody2D body)> boxes = new List<(BoxCollider2D, Rigidbody2D)>();
+            // Velocities as the step leaves them, before any message changes one.
+            List<(BoxCollider2D box, Rigidbody2D body, Vector2 velocity)> boxes = new List<(BoxCollider2D, Rigidbody2D, Vector2)>();
             foreach (GameObject o in GameObject.scene.ToArray())
             {
                 if (!o.activeSelf)
@@ -59,7 +60,7 @@ namespace UnityEngine
                 BoxCollider2D box = o.GetComponent<BoxCollider2D>();
                 if (box != null)
                 {
-                    boxes.Add((box, body));
+                    boxes.Add((box, body, body == null ? new Vector2(0, 0) : body.velocity));
                 }
             }
 
@@ -68,8 +69,8 @@ namespace UnityEngine
             {
                 for (int j = i + 1; j < boxes.Count; j++)
                 {
-                    var (a, bodyA) = boxes[i];
-                    var (b, bodyB) = boxes[j];
+                    var (a, bodyA, va) = boxes[i];
+                    var (b, bodyB, vb) = boxes[j];
                     bool trigger = a.isTrigger || b.isTrigger;
                     if ((bodyA == null && bodyB == null && !trigger) || !Overlap(a, b) || !now.Add((a, b)) || touching.Contains((a, b)))
                     {
@@ -82,8 +83,6 @@ namespace UnityEngine
                     }
                     else
                     {
-                        Vector2 va = bodyA == null ? new Vector2(0, 0) : bodyA.velocity;
-                        Vector2 vb = bodyB == null ? new Vector2(0, 0) : bodyB.velocity;
                         a.gameObject.Send("OnCollisionEnter2D", new Collision2D(b, new Vector2(vb.x - va.x, vb.y - va.y)));
                         b.gameObject.Send("OnCollisionEnter2D", new Collision2D(a, new Vector2(va.x - vb.x, va.y - vb.y)));
                     }
