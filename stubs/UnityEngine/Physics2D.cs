@@ -72,7 +72,12 @@ namespace UnityEngine
                     var (a, bodyA, va) = boxes[i];
                     var (b, bodyB, vb) = boxes[j];
                     bool trigger = a.isTrigger || b.isTrigger;
-                    if ((bodyA == null && bodyB == null && !trigger) || !Overlap(a, b) || !now.Add((a, b)) || touching.Contains((a, b)))
+                    if ((bodyA == null && bodyB == null && !trigger) || !Overlap(a, b))
+                    {
+                        continue;
+                    }
+                    now.Add((a, b));
+                    if (touching.Contains((a, b)))
                     {
                         continue;
                     }
