@@ -27,7 +27,7 @@ public static class Program
         }
 
         float lastFall = 0;
-        for (int frame = 0; frame < (steps.Count - 1 + seconds) * 60; frame++)
+        for (int frame = 0; frame <= (steps.Count - 1 + seconds) * 60; frame++)
         {
             if (frame % 60 == 0 && frame / 60 < steps.Count)
             {

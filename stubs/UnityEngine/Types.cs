@@ -75,7 +75,7 @@ namespace UnityEngine
     /// </summary>
     public static class PlayerPrefs
     {
-        const string File = "PlayerPrefs.txt";
+        const string SaveFile = "PlayerPrefs.txt";
         static Dictionary<string, int> values;
 
         static Dictionary<string, int> Values
@@ -84,8 +84,8 @@ namespace UnityEngine
             {
                 if (values == null)
                 {
-                    values = System.IO.File.Exists(File)
-                        ? System.IO.File.ReadAllLines(File).Select(line => line.Split('=')).ToDictionary(kv => kv[0], kv => int.Parse(kv[1]))
+                    values = File.Exists(SaveFile)
+                        ? File.ReadAllLines(SaveFile).Select(line => line.Split('=')).ToDictionary(kv => kv[0], kv => int.Parse(kv[1]))
                         : new Dictionary<string, int>();
                 }
                 return values;
@@ -111,7 +111,7 @@ namespace UnityEngine
 
         static void Save()
         {
-            System.IO.File.WriteAllLines(File, Values.Select(kv => kv.Key + "=" + kv.Value));
+            File.WriteAllLines(SaveFile, Values.Select(kv => kv.Key + "=" + kv.Value));
         }
     }
 
