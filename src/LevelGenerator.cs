@@ -34,7 +34,7 @@ public class LevelGenerator : MonoBehaviour
     void Start()
     {
         //tebingkiri
-        Vector3 ToWorldWidht = Camera.main.ScreenToWorldPoint(new Vector3(PointWidht.position.x, PointWidht.position.y, PointWidht.position.z));
+        Vector3 ToWorldWidht = Camera.main.ScreenToWorldPoint(PointWidht.position);
     
         // PointWidht's position is read as a screen point, so platforms spawn with x between
         // -ScreenWidht and ScreenWidht.
